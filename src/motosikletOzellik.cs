@@ -121,7 +121,8 @@ public class motosikletOzellik : MonoBehaviour
 
     public void ozellikSifirla() 
     {
-        // Zeroing the targets makes any bar animation still running stop after its next step.
+        // Stops any bar animation still running, so only the new bike's bars fill.
+        StopAllCoroutines();
         hizDegeri = 0; stablityDegeri = 0;
         stablitySlider.value = 0;
         hizSlider.value = 0;

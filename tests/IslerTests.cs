@@ -117,6 +117,8 @@ public class IslerTests
         Assert.Equal("UNLOCK\n300", g.KilitUcretPro.text);
         s.Satir("wait 1");
         Assert.Equal((15, 12), (g.hizSlider.value, g.stablitySlider.value));
+        Oyna(s, "sonrakiMotorGetir", "sonrakiMotorGetir", "wait 1");
+        Assert.Equal((15, 12), (g.hizSlider.value, g.stablitySlider.value));
     }
 
     [Fact]

@@ -75,10 +75,12 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
-            Coroutine c = new Coroutine { routine = routine };
+            Coroutine c = new Coroutine { routine = routine, owner = this };
             Engine.Resume(c);
             return c;
         }
+
+        public void StopAllCoroutines() => Engine.coroutines.RemoveAll(c => c.owner == this);
 
         public static void print(object message) => Console.WriteLine(message);
     }
@@ -86,6 +88,7 @@ namespace UnityEngine
     public class Coroutine
     {
         internal IEnumerator routine;
+        internal MonoBehaviour owner;
         internal float due;
     }
 
@@ -99,7 +102,7 @@ namespace UnityEngine
     public static class Engine
     {
         internal static readonly List<GameObject> objects = new List<GameObject>();
-        static readonly List<Coroutine> coroutines = new List<Coroutine>();
+        internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
 
         /// <summary>Drops the loaded scenes' objects and restarts game time, as loading a new scene does.</summary>
         public static void Clear()
