@@ -123,11 +123,9 @@ namespace UnityEngine
                 Call(m, "Start");
             }
             foreach (MonoBehaviour m in Scripts().ToList()) Call(m, "Update");
+            // A coroutine stopped by an earlier one this frame is no longer in the list and stays stopped.
             foreach (Coroutine c in coroutines.Where(c => c.due <= Time.time).ToList())
-            {
-                coroutines.Remove(c);
-                Resume(c);
-            }
+                if (coroutines.Remove(c)) Resume(c);
         }
 
         static IEnumerable<MonoBehaviour> Scripts() =>
