@@ -5,8 +5,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job, through the example's scenes and typed lines; each sets the saved keys it
-/// relies on before the scenes load.
+/// Tests through the example's scenes and typed lines; each sets the saved keys it relies on
+/// before the scenes load.
 /// </summary>
 public class IslerTests
 {
@@ -25,7 +25,7 @@ public class IslerTests
     }
 
     [Theory, InlineData(0, false), InlineData(1, true)]
-    public void Job1_SavedSteeringAppliedAtStart(int kayit, bool sensor)
+    public void SavedSteeringAppliedAtStart(int kayit, bool sensor)
     {
         kontroller k = Yukle(kontroller: kayit).kontrol;
         Assert.Equal(sensor, k.sensorKontrollerMi);
@@ -34,7 +34,7 @@ public class IslerTests
     }
 
     [Fact]
-    public void Job2_TogglesSwitchAndSaveSteering_ClickOnlyAfterFirstSecond()
+    public void TogglesSwitchAndSaveSteering_ClickOnlyAfterFirstSecond()
     {
         Sahneler s = Yukle();
         s.Satir("toggle sensor");
@@ -48,7 +48,7 @@ public class IslerTests
     }
 
     [Fact]
-    public void Job3_TiltSteeringBandsInLandscape_NothingInPortrait()
+    public void TiltSteeringBandsInLandscape_NothingInPortrait()
     {
         Sahneler s = Yukle(kontroller: 1);
         Motorcycle_Controller m = s.motor;
@@ -68,7 +68,7 @@ public class IslerTests
     }
 
     [Fact]
-    public void Job4_ButtonSteeringStrengths()
+    public void ButtonSteeringStrengths()
     {
         Sahneler s = Yukle();
         s.Satir("speed 20");
@@ -81,7 +81,7 @@ public class IslerTests
     }
 
     [Fact]
-    public void Job5_TouchControlsIgnoredBeforeCountdown_WorkAfter()
+    public void TouchControlsIgnoredBeforeCountdown_WorkAfter()
     {
         Sahneler s = Yukle();
         Motorcycle_Controller m = s.motor;
@@ -96,7 +96,7 @@ public class IslerTests
     }
 
     [Theory, InlineData(0, true), InlineData(1, false)]
-    public void Job6_GarageStartShowsSavedBikeAndItsLock(int kilit1, bool kilitli)
+    public void GarageStartShowsSavedBikeAndItsLock(int kilit1, bool kilitli)
     {
         motosikletOzellik g = Yukle(secim: 1, kilit1: kilit1).garaj;
         Assert.True(g.motorlar[1].activeSelf && g.motorRenkPanelleri[1].activeSelf);
@@ -106,7 +106,7 @@ public class IslerTests
     }
 
     [Fact]
-    public void Job7_StatBarsResetAndFillToShownBike()
+    public void StatBarsResetAndFillToShownBike()
     {
         Sahneler s = Yukle();
         motosikletOzellik g = s.garaj;
@@ -122,7 +122,7 @@ public class IslerTests
     }
 
     [Fact]
-    public void Job8_NextBikeSwitchesAndSavesChoice()
+    public void NextBikeSwitchesAndSavesChoice()
     {
         Sahneler s = Yukle();
         motosikletOzellik g = s.garaj;
@@ -135,7 +135,7 @@ public class IslerTests
     }
 
     [Theory, InlineData(500, 200, 1), InlineData(100, 100, 0)]
-    public void Job9_UnlockPaysPriceOnlyWithEnoughCoins(int para, int kalan, int kilit1)
+    public void UnlockPaysPriceOnlyWithEnoughCoins(int para, int kalan, int kilit1)
     {
         Sahneler s = Yukle(secim: 1, para: para);
         s.Satir("motorUcretKilidiAc");
@@ -146,7 +146,7 @@ public class IslerTests
     }
 
     [Fact]
-    public void Job10_TurntableTurnsAboutUpAxis()
+    public void TurntableTurnsAboutUpAxis()
     {
         Sahneler s = Yukle();
         GameObject motor = s.garaj.motorlar[0];
@@ -159,7 +159,7 @@ public class IslerTests
     }
 
     [Fact]
-    public void Job11_TriggerSwitchesObjOnceForPlayerOnly()
+    public void TriggerSwitchesObjOnceForPlayerOnly()
     {
         Sahneler s = Yukle();
         Collider c = s.trigger.GetComponent<Collider>();
@@ -177,7 +177,7 @@ public class IslerTests
     }
 
     [Fact]
-    public void Job12_CoinTextAtMenuStart()
+    public void CoinTextAtMenuStart()
     {
         Assert.Equal("<color=green>$</color>750", Yukle(para: 750).garaj.anaMenuKkontrolScript.paraPro.text);
     }
